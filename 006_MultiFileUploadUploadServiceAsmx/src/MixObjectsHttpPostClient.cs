@@ -37,6 +37,7 @@ namespace MultiFileUpload.UploadServiceAsmx {
         public MixObjectsHttpPostClient() {
         }
         
+#if NETFRAMEWORK // endpoints named in app.config: the .NET WCF client reads no app.config
         public MixObjectsHttpPostClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
@@ -48,6 +49,7 @@ namespace MultiFileUpload.UploadServiceAsmx {
         public MixObjectsHttpPostClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
+#endif
         
         public MixObjectsHttpPostClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {

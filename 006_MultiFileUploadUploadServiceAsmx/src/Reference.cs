@@ -119,6 +119,7 @@ namespace MultiFileUpload.UploadServiceAsmx {
         public MixObjectsHttpGetClient() {
         }
 
+#if NETFRAMEWORK // endpoints named in app.config: the .NET WCF client reads no app.config
         public MixObjectsHttpGetClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
@@ -130,6 +131,7 @@ namespace MultiFileUpload.UploadServiceAsmx {
         public MixObjectsHttpGetClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
+#endif
         
         public MixObjectsHttpGetClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
