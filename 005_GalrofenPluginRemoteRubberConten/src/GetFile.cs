@@ -12,6 +12,8 @@ namespace Galrofen.Plugin.RemoteRubber.Content
     /// </summary>
     public class GetFile
     {
+        //视频RSS地址，取appSettings的ObsaliaVideoRssUrl，缺省为原地址
+        private static string VideoRssUrl { get { return System.Configuration.ConfigurationManager.AppSettings["ObsaliaVideoRssUrl"] ?? "http://www.tudou.com/playlist/rss.do?lid="; } }
         /// <summary>
         /// 获取Url的源代码
         /// </summary>
@@ -143,7 +145,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                         url = url.Remove(url.IndexOf("\""));//删除结尾的引号
                     }
                     str = url.Substring(url.IndexOf("id/") + 3).Replace("/", "");
-                    return "http://www.tudou.com/playlist/rss.do?lid=" + str;
+                    return VideoRssUrl + str;
                 default:
                     if (!(url.ToLower().IndexOf("http://") >= 0))
                     {
@@ -186,7 +188,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 
                     case "2":
                         code = code.Substring(code.IndexOf("id/") + 3).Replace("/", "");
-                        code = "http://www.tudou.com/playlist/rss.do?lid=" + code;
+                        code = VideoRssUrl + code;
                         break;
                     default:
                         break;
