@@ -30,13 +30,13 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 switch (encding)
                 {
                     case "GB2312":
-                        strHtmlCode = Encoding.Default.GetString(buffer);
+                        strHtmlCode = Encoding.GetEncoding("GB2312").GetString(buffer);
                         break;
                     case "UTF-8":
                         strHtmlCode = Encoding.UTF8.GetString(buffer);
                         break;
                     case "BIG5":
-                        strHtmlCode = Encoding.BigEndianUnicode.GetString(buffer);
+                        strHtmlCode = Encoding.GetEncoding("BIG5").GetString(buffer);
                         break;
                     default:
                         strHtmlCode = Encoding.Default.GetString(buffer);
