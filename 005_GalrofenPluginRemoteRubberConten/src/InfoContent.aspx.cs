@@ -83,7 +83,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             HelpSql help;
             int count;
             help = new HelpSql();
-            count = help.GetCount(orderstr) / pagesize;
+            count = (help.GetCount(orderstr) + pagesize - 1) / pagesize;
             DataView dv = new DataView(help.BindContent(0, true, pagesize, pg, orderstr).Tables[0]);
             if (orderstr != "")
             {
