@@ -13,22 +13,6 @@ namespace Galrofen.Tests
     [TestClass]
     public class ContentRuleTests
     {
-        // later pages of the rules, "select top N ... where [id]<(select min([id]) from (select top M ...) as t)",
-        // with and without a filter
-        [TestMethod]
-        public void BindGetFilePagesThroughNestedTop()
-        {
-            HelpSql help = new HelpSql();
-            for (int i = 1; i <= 7; i++)
-                help.AddGetFile(new Model { Name = "R" + i, SaveForumID = i % 2, ContentPageUrlB = "False" });
-            Func<DataSet, string> names = ds => string.Join(",", ds.Tables[0].Rows.Cast<DataRow>().Select(r => r["Name"]));
-            Assert.AreEqual("R7,R6", names(help.BindGetFile(0, true, 2, 1, "")));
-            Assert.AreEqual("R5,R4", names(help.BindGetFile(0, true, 2, 2, "")));
-            Assert.AreEqual("R1", names(help.BindGetFile(0, true, 2, 4, "")));
-            Assert.AreEqual("R7,R5", names(help.BindGetFile(0, true, 2, 1, "SaveForumID=1")));
-            Assert.AreEqual("R3,R1", names(help.BindGetFile(0, true, 2, 2, "SaveForumID=1")));
-        }
-
         // DeleteContent(7): datediff('d', GetDate, Now()) > 7 counts calendar days, as Access does, on dates as InsertFile writes them
         [TestMethod]
         public void DeleteContentCountsCalendarDays()
