@@ -27,8 +27,14 @@ namespace Galrofen.Plugin.RemoteRubber.Content
         private void OnTimer(object source, System.Timers.ElapsedEventArgs e)
         {
             tService.Enabled = false;
-            Run();
-            tService.Enabled = true;
+            try
+            {
+                Run();
+            }
+            finally
+            {
+                tService.Enabled = Runing;
+            }
         }
         /// <summary>
         /// 运行内容采集服务
@@ -149,7 +155,8 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 try
                 {
                     DateTime tt = Convert.ToDateTime(StartTime);
-                    return tt.Hour * 60 * 60 * 1000 + tt.Minute * 60 * 1000 + tt.Second * 1000 + tt.Millisecond;
+                    int interval = tt.Hour * 60 * 60 * 1000 + tt.Minute * 60 * 1000 + tt.Second * 1000 + tt.Millisecond;
+                    return interval > 0 ? interval : 10 * 60 * 1000;
                 }
                 catch
                 {

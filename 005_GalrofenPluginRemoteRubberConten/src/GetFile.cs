@@ -147,7 +147,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                     str = url.Substring(url.IndexOf("id/") + 3).Replace("/", "");
                     return VideoRssUrl + str;
                 default:
-                    if (!(url.ToLower().IndexOf("http://") >= 0))
+                    if (!(url.ToLower().IndexOf("http://") >= 0 || url.ToLower().IndexOf("https://") >= 0))
                     {
                         str = genurl + (url.StartsWith("/") ? url.Substring(1) : url);
                     }
@@ -248,6 +248,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             path = System.Web.HttpContext.Current.Server.MapPath(path);
 
             Client.DownloadFile(url, path);
+            Client.Dispose();
 
         }
         /// <summary>

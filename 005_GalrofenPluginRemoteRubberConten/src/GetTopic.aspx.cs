@@ -162,8 +162,8 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                     try
                     {
                         GetFile gf = new GetFile();
-                        lbTitle.Text = gf.KillHtmlCode(txtContentHtml.Text, txtTitleStart.Text, txtTitleOver.Text);
-                        lbContent.Text = gf.KillHtmlCode(txtContentHtml.Text, txtContentStart.Text, txtContentOver.Text);
+                        lbTitle.Text = HttpUtility.HtmlEncode(gf.KillHtmlCode(txtContentHtml.Text, txtTitleStart.Text, txtTitleOver.Text));
+                        lbContent.Text = HttpUtility.HtmlEncode(gf.KillHtmlCode(txtContentHtml.Text, txtContentStart.Text, txtContentOver.Text));
                     }
                     catch (Exception ee)
                     {
@@ -229,6 +229,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                  }
                  catch (Exception er){
                      lbContent.Text = er.Message;
+                     return;
                  }
                  this.lbTitle.Text = "恭喜你！项目添加完成！";
                  this.lbContent.Text = "5秒内将自动跳转到管理页面！请稍后……！<br/>如不跳转请点击转向<a href=\"GetFile.aspx\">管理页面</a>";

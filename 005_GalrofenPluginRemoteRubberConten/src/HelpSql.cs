@@ -167,7 +167,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 }
                 else
                 {
-                    return ExeCuteSql("select top " + pgsize.ToString() + " * from GetFile where [id]<(select min([id]) from (select top " + ((curpg - 1) * pgsize).ToString() + " [id] from GetFile order by [id] desc) as t)  " + (wherefile.Length > 0 ? " and" + wherefile.Substring(6) : "") + " order by id desc");
+                    return ExeCuteSql("select top " + pgsize.ToString() + " * from GetFile where [id]<(select min([id]) from (select top " + ((curpg - 1) * pgsize).ToString() + " [id] from GetFile " + wherefile + " order by [id] desc) as t)  " + (wherefile.Length > 0 ? " and" + wherefile.Substring(6) : "") + " order by id desc");
                 }
             }
             else

@@ -47,7 +47,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                             {
                                 if (tmp == "object")
                                 {
-                                    bindStr = "GetObjectName='" + Convert.ToString(Request.QueryString["name"]).Replace("'", "").Trim() + "'";
+                                    bindStr = "GetObjectName='" + Convert.ToString(Request.QueryString["name"] ?? "").Replace("'", "").Trim() + "'";
                                 }
                                 else
                                 {

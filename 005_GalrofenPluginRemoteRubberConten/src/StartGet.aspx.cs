@@ -309,11 +309,11 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             DataRow dr = hp.BindContent(id, false, 1, 1, "").Tables[0].Rows[0];
             if (dr["OrderID"].ToString() == "999")
             {
-                SendMsgToClient("<h2 style='color:red'>拥有多页内容：</h2><br />" + dr["Content"].ToString());
+                SendMsgToClient("<h2 style='color:red'>拥有多页内容：</h2><br />" + HttpUtility.HtmlEncode(dr["Content"].ToString()));
             }
             else
             {
-                SendMsgToClient(dr["Content"].ToString());
+                SendMsgToClient(HttpUtility.HtmlEncode(dr["Content"].ToString()));
             }
         }
 
@@ -375,6 +375,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
         {
             string url = "";
             DateTime dtime = DateTime.Now;
+            yucount--;
             if (dr["GetType"].ToString() == "1")
             {
                 if (flag)
@@ -396,8 +397,9 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 
                         if (htmlContent.IndexOf(dr["ContenPage"].ToString()) > 0)
                         {
+                            int stored = getint;
                             GetContentYes(id, htmlContent, dr, gf, count, yucount, chongfu, url, dtime, "0", "999", isReverse);
-
+                            if (getint == stored) return;//首页未存入时不采集其余分页
                             string id1 = (hp.GetNewId() - 1).ToString();
 
                             htmlContent = gf.KillHtmlCode(htmlContent, dr["ContentPageStartA"].ToString(), dr["ContentPageStartB"].ToString());
@@ -548,7 +550,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                         SendMsgToClient("<script type=\"text/javascript\">parent.GetFile(" + mcount + "," + xuhao + ",'');</script>");
                         try
                         {
-                            string zhengshi = savefilepath + hour + xuhao + ".gif";
+                            string zhengshi = savefilepath + hour + Guid.NewGuid().ToString("N") + ".gif";
                             gf.DownFile(savepath, zhengshi);
                             content = content.Replace(imgUrl, zhengshi);
                         }

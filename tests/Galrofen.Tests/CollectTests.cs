@@ -69,7 +69,8 @@ namespace Galrofen.Tests
             form.Fields["txtContentStart"] = "<div id=\"c\">";
             form.Fields["txtContentOver"] = "</div>";
             form = form.Click("btNext3");
-            StringAssert.Contains(form.Page.Body, "<span id=\"lbTitle\">Alpha <i>news</i></span>");
+            StringAssert.Contains(form.Page.Body, "<span id=\"lbTitle\">Alpha &lt;i&gt;news&lt;/i&gt;</span>");
+            StringAssert.Contains(form.Page.Body, "&lt;script&gt;var x=1;&lt;/script&gt;");
             form.Click("btSave");
             long id = (long)Site.Sql("select id from GetFile where Name='Wizard' and SaveForumName='Tech news' and ClearContent='1,' and LinkOver='\">' and ContentStart='<div id=\"c\">' and GetType=1");
 
@@ -93,6 +94,24 @@ namespace Galrofen.Tests
             StringAssert.Contains(preview, "Second film" + Environment.NewLine + "视频ID：" + Environment.NewLine + "502");
         }
 
+        // J2: a save that the database refuses shows its error, not that the rule was added
+        [TestMethod]
+        public void GetTopicSaveShowsADatabaseError()
+        {
+            Reset();
+            var form = new WebForm(Site.Get("GetTopic.aspx"));
+            form.Fields["txtObajectName"] = "Refused";
+            form.Fields["txtUrl"] = TestWeb.Url;
+            form.Fields["txtlisturl"] = TestWeb.Url + "list.html";
+            form = form.Click("btNext1").Click("btNext2").Click("btNext3");
+            Site.Sql("alter table GetFile rename to GetFileAway");
+            string page;
+            try { page = form.Click("btSave").Page.Body; }
+            finally { Site.Sql("alter table GetFileAway rename to GetFile"); }
+            StringAssert.Contains(page, "no such table: GetFile");
+            Assert.IsFalse(page.Contains("项目添加完成"), page);
+        }
+
         // J3: a list page's links (LinkStart/LinkOver) collected with their images and the script, URL, link and iframe
         // filters; a paged article as an OrderID 999 item with its pages as children; the counts reach the page's
         // script; the next run stops at the link that this one collected first
@@ -102,12 +121,13 @@ namespace Galrofen.Tests
             Reset();
             int id = AddRule("Many", "DownFile=1, IsReturnWhenRepeate=1, ClearContent='1,3,4,5,', IsContenPage=1, ContenPage='class=\"pages\"', ContenPageStart=2, ContenPageOver=5, ContentPageStartA='<div class=\"pages\">', ContentPageStartB='</div>', ContentPageUrlA='m1_{*}.html'");
             string script = Collect(id);
-            StringAssert.Contains(script, "parent.StartGet(2,4,0,0,2,'');");
+            StringAssert.Contains(script, "parent.StartGet(2,4,0,0,0,'');");
             StringAssert.Contains(script, "parent.OverGet(4,0);");
             Assert.AreEqual("Alphanews 0 0;Manypages 999 0;Manypages(2) 2 2;Manypages(3) 3 2", Rows("Title || ' ' || OrderID || ' ' || ParentID"));
-            Match content = Regex.Match(Rows("Content"), "^<p>Alpha old <img src=\"(/upload/[0-9/]+\\.gif)\"> see more</p><!--n-->;<p>Page one</p>;");
+            Match content = Regex.Match(Rows("Content"), "^<p>Alpha old <img src=\"(/upload/[0-9a-f/]+\\.gif)\"> see more</p><!--n-->;<p>Page one</p>;<p>Page 2 <img src=\"(/upload/[0-9a-f/]+\\.gif)\"></p>;");
             Assert.IsTrue(content.Success, Rows("Content"));
             CollectionAssert.AreEqual(File.ReadAllBytes(Path.Combine(Site.Root, "tests/Galrofen.Tests/TestSite/pic.gif")), File.ReadAllBytes(Site.Folder + content.Groups[1].Value));
+            Assert.AreNotEqual(content.Groups[1].Value, content.Groups[2].Value, "two items' images saved under one name");
 
             StringAssert.Contains(Collect(id), "parent.OverGet(0,0);");
             Assert.AreEqual(4L, Site.Sql("select count(*) from GetContent"));
@@ -122,8 +142,19 @@ namespace Galrofen.Tests
             int id = AddRule("Pages", "GetPages=1, PagesUrl='" + TestWeb.Url + "list_*.html', IntStart=1, IntOver=2, IsReverse=1, ContentPageUrlB='True'");
             Collect(id);
             Assert.AreEqual("Article3;Article2;Alphanews", Rows("Title"));
-            StringAssert.Contains(Collect(id), "parent.StartGet(1,0,1,0,1,'');");
+            StringAssert.Contains(Collect(id), "parent.StartGet(1,0,1,0,0,'');");
             Assert.AreEqual(1L, Site.Sql("select count(*) from GetContent where Title='Article3'"));
+        }
+
+        // J3: when the first page of a paged article is not stored (here its title markers miss), its other pages
+        // are not stored as the pages of an item stored before
+        [TestMethod]
+        public void PagesOfAnArticleWhoseFirstPageFailsAreNotAttachedToAnother()
+        {
+            Reset();
+            Collect(AddRule("Plain", null));
+            Collect(AddRule("Paged", "TitleStart='(', TitleOver=')', IsContenPage=1, ContenPage='class=\"pages\"', ContenPageStart=2, ContenPageOver=3, ContentPageStartA='<div class=\"pages\">', ContentPageStartB='</div>', ContentPageUrlA='m1_{*}.html'"));
+            Assert.AreEqual(0L, Site.Sql("select count(*) from GetContent where ParentID<>0"));
         }
 
         // J3: replace (old=new pairs, title too), regex clearing (patterns split by ###) and filter 2 (all tags)
@@ -162,6 +193,40 @@ namespace Galrofen.Tests
             long length = new FileInfo(log).Length;
             Thread.Sleep(4000);
             Assert.AreEqual(length, new FileInfo(log).Length, "the service went on after stop");
+        }
+
+        // J4: ObsaliaRubberTime 00:00:00 starts the service at its default interval; a run that fails (here the log
+        // can't be written) leaves its timer going
+        [TestMethod]
+        public void ServiceTimerOutlivesAZeroTimeAndAFailedRun()
+        {
+            Reset();
+            AddRule("First", null);
+            TestWeb.SetSiteSetting("ObsaliaRubberTime", "00:00:00");
+            try
+            {
+                var started = new WebForm(Site.Get("GetFile.aspx")).Click("btStartService");
+                Assert.AreEqual(200, started.Page.Status, started.Page.Body);
+                started.Click("btStopService");
+            }
+            finally { TestWeb.SetSiteSetting("ObsaliaRubberTime", "00:00:03"); }
+
+            string log = Path.Combine(Site.Folder, "ServiceWorkLog.txt");
+            File.Delete(log);
+            Directory.CreateDirectory(log);
+            var form = new WebForm(Site.Get("GetFile.aspx")).Click("btStartService");
+            try
+            {
+                Thread.Sleep(4500);
+                Directory.Delete(log);
+                for (int i = 0; i < 20 && !File.Exists(log); i++) Thread.Sleep(500);
+                Assert.IsTrue(File.Exists(log), "the service stopped after a failed run");
+            }
+            finally
+            {
+                form.Click("btStopService");
+                if (Directory.Exists(log)) Directory.Delete(log);
+            }
         }
     }
 }

@@ -70,12 +70,14 @@ namespace Galrofen.Tests
             Assert.AreEqual("12,10,8,6,4,2", Listed(Site.Get("InfoContent.aspx?save=forum&id=2")));
         }
 
-        // J6: a plain item shows its content; a multi-page one its first page under a heading
+        // J6: a plain item shows its content, its markup as text; a multi-page one its first page under a heading
         [TestMethod]
         public void GetContentShowsOneItem()
         {
             SeedItems();
             Assert.AreEqual("Body 2", Site.Get("StartGet.aspx?Action=GetContent&id=2", admin: true).Body);
+            Site.Sql("update GetContent set Content='<p>Body 3</p><script>var x=1;</script>' where id=3");
+            Assert.AreEqual("&lt;p&gt;Body 3&lt;/p&gt;&lt;script&gt;var x=1;&lt;/script&gt;", Site.Get("StartGet.aspx?Action=GetContent&id=3", admin: true).Body);
             Assert.AreEqual("<h2 style='color:red'>拥有多页内容：</h2><br />Body 13", Site.Get("StartGet.aspx?Action=GetContent&id=13", admin: true).Body);
         }
 

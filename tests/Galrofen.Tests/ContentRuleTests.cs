@@ -30,6 +30,18 @@ namespace Galrofen.Tests
             Assert.AreEqual("1,2", string.Join(",", left.Rows.Cast<DataRow>().Select(r => r["id"])));
         }
 
+        // BindGetFile's pages of the rules that a filter keeps: page 2 goes on where page 1 ended
+        [TestMethod]
+        public void BindGetFilePagesFilteredRules()
+        {
+            HelpSql help = new HelpSql();
+            foreach (DataRow rule in help.BindGetFile(0, false, 0, 0, "").Tables[0].Rows) help.DelectGetFile(Convert.ToInt32(rule["id"]));
+            for (int i = 1; i <= 6; i++) help.AddGetFile(new Model { Name = "R" + i, GetType = 2 - i % 2 });
+            Func<int, string> page = pg => string.Join(",", help.BindGetFile(0, true, 2, pg, "GetType=1").Tables[0].Rows.Cast<DataRow>().Select(r => r["Name"]));
+            Assert.AreEqual("R5,R3", page(1));
+            Assert.AreEqual("R1", page(2));
+        }
+
         // BindPages: page links, at most endpg + 1 around the current page, with the first / last page beyond them;
         // the page parameter of the URL is dropped
         [TestMethod]

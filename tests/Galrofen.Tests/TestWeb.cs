@@ -43,13 +43,18 @@ namespace Galrofen.Tests
             }
         }
 
-        /// <summary>Sets an appSetting or connection string in the started site's Web.config (the site restarts).</summary>
+        /// <summary>Sets an appSetting or connection string in the started site's Web.config; returns once the restarted site answers.</summary>
         public static void SetSiteSetting(string name, string value)
         {
             Site.Start();
             string path = Path.Combine(Site.Folder, "Web.config");
             string config = Regex.Replace(File.ReadAllText(path), "((key|name)=\"" + name + "\" (value|connectionString)=\")[^\"]*", m => m.Groups[1].Value + value);
             File.WriteAllText(path, config);
+            for (int i = 0; i < 60; i++)
+            {
+                Thread.Sleep(1000);
+                if (Site.Get("install/succeed.aspx").Status == 200) break;
+            }
         }
     }
 
