@@ -36,6 +36,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             path = HttpContext.Current.Server.MapPath(path);
             WebClient w = new WebClient();
             w.DownloadFile(url, path);
+            w.Dispose();
 
 
         }
@@ -95,7 +96,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
         {
             string RightUrl = "";
 
-            if (url.ToLower().IndexOf("http://") < 0)
+            if (url.ToLower().IndexOf("http://") < 0 && url.ToLower().IndexOf("https://") < 0)
             {
                 RightUrl = genurl + url;
             }
@@ -138,13 +139,13 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 switch (encding)
                 {
                     case "GB2312":
-                        cs = Encoding.Default.GetString(pagedata);
+                        cs = Encoding.GetEncoding("GB2312").GetString(pagedata);
                         break;
                     case "UTF-8":
                         cs = Encoding.UTF8.GetString(pagedata);
                         break;
                     case "BIG5":
-                        cs = Encoding.BigEndianUnicode.GetString(pagedata);
+                        cs = Encoding.GetEncoding("BIG5").GetString(pagedata);
                         break;
                     default:
                         cs = Encoding.Default.GetString(pagedata);

@@ -212,8 +212,8 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 try 
                 {
                     GetFile file =new GetFile();
-                    lbTitle.Text = file.KillHtmlCode(txtContentHtml.Text, txtTitleStart.Text, txtTitleOver.Text);
-                    lbContent.Text = file.KillHtmlCode(txtContentHtml.Text, txtContentStart.Text, txtContentOver.Text);
+                    lbTitle.Text = HttpUtility.HtmlEncode(file.KillHtmlCode(txtContentHtml.Text, txtTitleStart.Text, txtTitleOver.Text));
+                    lbContent.Text = HttpUtility.HtmlEncode(file.KillHtmlCode(txtContentHtml.Text, txtContentStart.Text, txtContentOver.Text));
                 }
                 catch (Exception err)
                 {
@@ -290,6 +290,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 catch (Exception err)
                 {
                     lbContent.Text = err.Message;
+                    return;
                 }
 
                 lbTitle.Text = "恭喜你！项目添加完成！";

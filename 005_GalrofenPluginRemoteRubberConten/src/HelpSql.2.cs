@@ -27,7 +27,10 @@ namespace Galrofen.Plugin.RemoteRubber.Content
         {
             if (HttpRuntime.Cache.Count > 0)
             {
-                HttpRuntime.Close();
+                foreach (System.Collections.DictionaryEntry entry in HttpRuntime.Cache)
+                {
+                    HttpRuntime.Cache.Remove(entry.Key.ToString());
+                }
             }
 
         }
@@ -218,7 +221,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
         }
         public void DeleteContent(int times)
         {
-            ExeCutesql("delete from GetContent where datediff(d,GetDate," + System.DateTime.Now.ToString() + ")>" + times.ToString() + "");
+            ExeCutesql("delete from GetContent where datediff('d',GetDate,Now())>" + times.ToString() + "");
         }
         public void DeleteContent(string str)
         {

@@ -100,7 +100,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 						{
 							// Single quotes are removed because the name sits inside a quoted
 							// RowFilter literal.
-							save_where = "GetObjectName='" + Convert.ToString(Request.QueryString["name"]).Replace("'", "").Trim() + "'";
+							save_where = "GetObjectName='" + Convert.ToString(Request.QueryString["name"] ?? "").Replace("'", "").Trim() + "'";
 						}
 						else if (save_value == "forum")
 						{

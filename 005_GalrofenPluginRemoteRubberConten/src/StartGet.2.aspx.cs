@@ -268,11 +268,11 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             DataRow dr = gfd.BindContent(id, false, 1, "").Tables[0].Rows[0];
             if (dr["OrderID"].ToString() == "999")
             {
-                Response.Write("<h2 style='color:red'>拥有多页内容：</h2><br />" + dr["Content"].ToString());
+                Response.Write("<h2 style='color:red'>拥有多页内容：</h2><br />" + HttpUtility.HtmlEncode(dr["Content"].ToString()));
             }
             else
             {
-                Response.Write(dr["Content"].ToString());
+                Response.Write(HttpUtility.HtmlEncode(dr["Content"].ToString()));
             }
         }
         #endregion
@@ -316,9 +316,10 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                     {
                         if (htmlContent.IndexOf(dr["ContenPage"].ToString()) > 0)
                         {
+                            int added = getint;
                             GetContentYes(htmlContent, dr, gf, ds, count, yucount, chongfu, Url, dtime, "0", "999");
                             int upitd = ds.Tables[0].Rows.Count - 1;
-                            string parentid = ds.Tables[0].Rows[upitd]["id"].ToString();
+                            string parentid = getint > added ? ds.Tables[0].Rows[upitd]["id"].ToString() : "";
 
                             htmlContent = gf.KillHtmlCode(htmlContent, dr["ContentPageStartA"].ToString(), dr["ContentPageStartB"].ToString());
                             string mbcUrl = gf.ReturnUrl(Url, dr["ContentPageUrlA"].ToString(), htmlContent);
@@ -337,7 +338,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                                 fooOver = xiaStart;
                             }
                             int orderid = 20;
-                            for (int i = fooStart; i <= fooOver; i++)
+                            for (int i = fooStart; i <= fooOver && parentid != ""; i++)//首页未加入时不采集其余分页
                             {
                                 try
                                 {
@@ -570,9 +571,15 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             OleDbDataAdapter objOleDbda = sql.AddCodes();
             DataSet ds = new DataSet();
             objOleDbda.Fill(ds);
-            GetContent(htmlCode, dr, gf, ds); //得到地址
-            objOleDbda.Update(ds);
-            objOleDbda.Dispose();
+            try
+            {
+                GetContent(htmlCode, dr, gf, ds); //得到地址
+            }
+            finally
+            {
+                objOleDbda.Update(ds);
+                objOleDbda.Dispose();
+            }
         }
         #endregion
 
