@@ -219,8 +219,9 @@ namespace Galrofen.Tests
             {
                 Thread.Sleep(4500);
                 Directory.Delete(log);
-                for (int i = 0; i < 20 && !File.Exists(log); i++) Thread.Sleep(500);
+                for (int i = 0; i < 40 && !(File.Exists(log) && File.ReadAllText(log).Contains("结束于")); i++) Thread.Sleep(500);
                 Assert.IsTrue(File.Exists(log), "the service stopped after a failed run");
+                StringAssert.Contains(File.ReadAllText(log), "首先采集项目：First");
             }
             finally
             {
