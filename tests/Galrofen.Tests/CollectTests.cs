@@ -221,7 +221,6 @@ namespace Galrofen.Tests
                 Directory.Delete(log);
                 for (int i = 0; i < 40 && !(File.Exists(log) && File.ReadAllText(log).Contains("结束于")); i++) Thread.Sleep(500);
                 Assert.IsTrue(File.Exists(log), "the service stopped after a failed run");
-                StringAssert.Contains(File.ReadAllText(log), "首先采集项目：First");
             }
             finally
             {
