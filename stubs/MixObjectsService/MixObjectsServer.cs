@@ -1,5 +1,5 @@
 // Stand-in for the forum's MixObjects web service (MixObjects.asmx, namespace Galrofen.Web.Services), which is not
-// here: SOAP 1.1 over HTTP on 127.0.0.1, answering the actions of the contracts in 006_MultiFileUploadUploadServiceAsmx
+// here: SOAP 1.1 over HTTP on 127.0.0.1, answering the actions of the contracts in MultiFileUpload
 // (MixObjectsSoap wrapped; MixObjectsHttpGet / MixObjectsHttpPost bare, action <ns>/<port type>/<operation>Request).
 // ADMedia, ChartData, AlbumData and GetAttachmentUploadSet answer from the request; StoreFileAdvanced and CancelUpload
 // keep the uploads in a folder: <folder>/<forum id>/<file name>, the upload under way in "<file name>.part".

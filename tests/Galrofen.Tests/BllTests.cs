@@ -8,7 +8,7 @@ using Mono.Data.Sqlite;
 
 namespace Galrofen.Tests
 {
-    // 003_BLL over DAL, Model and the SQLite factory, on Shop.db that DatabaseSetup deployed (Shop.sql + ShopSeed.sql).
+    // BLL over DAL, Model and the SQLite factory, on Shop.db that DatabaseSetup deployed (Shop.sql + ShopSeed.sql).
     [TestClass]
     public class BllTests
     {

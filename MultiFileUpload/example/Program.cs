@@ -1,5 +1,5 @@
 // Example of part 006 against the MixObjects stand-in (start it first: see the README).
-// Usage: dotnet run --project 006_MultiFileUploadUploadServiceAsmx/example -- [service url] [file to upload] [stand-in's upload folder]
+// Usage: dotnet run --project MultiFileUpload/example -- [service url] [file to upload] [stand-in's upload folder]
 using System;
 using System.IO;
 using System.Linq;
