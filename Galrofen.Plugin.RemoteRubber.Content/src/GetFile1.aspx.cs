@@ -22,12 +22,12 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            int pagesize = 1;
+            int page = 1;
             if (Request.QueryString["page"] != null)
             {
-                pagesize = Convert.ToInt32(Request.QueryString["page"]);
+                page = Convert.ToInt32(Request.QueryString["page"]);
             }
-            BindR(pagesize);
+            BindR(page);
             if (!Page.IsPostBack)
             {
                 InitData();

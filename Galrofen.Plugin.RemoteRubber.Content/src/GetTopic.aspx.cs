@@ -111,10 +111,10 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                         GetFile gf = new GetFile();
                         string listHtml = gf.KillHtmlCode(txtListHtml.Text, txtListStart.Text, txtListOver.Text);
                         string url="";
-                        string a = this.ddlgettype.SelectedValue;
-                        if (a != null)
+                        string gettype = this.ddlgettype.SelectedValue;
+                        if (gettype != null)
                         {
-                            switch (a)
+                            switch (gettype)
                             {
                                 case "1":
                                     url = gf.GetUrl(listHtml, txtLinkStart.Text, txtLinkOver.Text,txtUrl.Text);

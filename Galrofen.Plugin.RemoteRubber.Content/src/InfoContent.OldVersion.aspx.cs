@@ -29,15 +29,15 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 			this.ddlforum.Value = "0";
 		}
 
-		protected void BindRepeater(int pagesize, int pg, string orderstr)
+		protected void BindRepeater(int pagesize, int pg, string wherefile)
 		{
 			HelpSql helpsql = new HelpSql();
 			DataView dvs = new DataView(helpsql.BindContent(0, true, 10.0, "SelectContent").Tables[0]);
-			if (orderstr != "")
+			if (wherefile != "")
 			{
 				// Only rows with OrderID 0 or 999 are ever listed; any save filter is ANDed with
 				// that rule.
-				dvs.RowFilter = orderstr + " and (OrderID=0 or OrderID=999)";
+				dvs.RowFilter = wherefile + " and (OrderID=0 or OrderID=999)";
 			}
 			else
 			{
@@ -82,7 +82,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 			if (!this.Page.IsPostBack)
 			{
 				string save_where = "";
-				int num = 20;
+				int rows = 20;
 				if (Request.QueryString["save"] != null)
 				{
 					string save_value;
@@ -110,9 +110,9 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 				}
 				if (Request.QueryString["num"] != null)
 				{
-					num = Convert.ToInt32(Request.QueryString["num"]);
+					rows = Convert.ToInt32(Request.QueryString["num"]);
 				}
-				BindRepeater(num, pageid, save_where);
+				BindRepeater(rows, pageid, save_where);
 				bindList();
 			}
 		}
@@ -134,15 +134,15 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 			string oldUrl = EscapeUrl(Request.RawUrl);
 			// Cuts from the last num= onward so the caller can append a new num, e.g.
 			// "?save=true&num=20" becomes "?save=true&".
-			int num = oldUrl.LastIndexOf("&num=");
-			int num2 = oldUrl.LastIndexOf("?num=");
-			if (num >= 0)
+			int index1 = oldUrl.LastIndexOf("&num=");
+			int index2 = oldUrl.LastIndexOf("?num=");
+			if (index1 >= 0)
 			{
-				oldUrl = oldUrl.Remove(num);
+				oldUrl = oldUrl.Remove(index1);
 			}
-			if (num2 >= 0)
+			if (index2 >= 0)
 			{
-				oldUrl = oldUrl.Remove(num2);
+				oldUrl = oldUrl.Remove(index2);
 			}
 			if (oldUrl.LastIndexOf("?") >= 0)
 			{

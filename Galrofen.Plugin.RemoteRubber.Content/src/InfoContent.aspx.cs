@@ -17,13 +17,13 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            int pagesize = 1;
-            string tmp;
+            int page = 1;
+            string save;
             string bindStr;
             int rows=20;
             if (Request.QueryString["page"] != null && Convert.ToInt32(Request.QueryString["page"]) > 0)
             {
-                pagesize = Convert.ToInt32(Request.QueryString["page"]);
+                page = Convert.ToInt32(Request.QueryString["page"]);
             }
             if (!Page.IsPostBack)
             {
@@ -31,27 +31,27 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 bindStr = "";
                 if (Request.QueryString["save"] != null)
                 {
-                    if ((tmp = Request.QueryString["save"].ToString()) != null)
+                    if ((save = Request.QueryString["save"].ToString()) != null)
                     {
-                        if (tmp == "true")
+                        if (save == "true")
                         {
                             bindStr = "IsPost=true";
                         }
                         else
                         {
-                            if (tmp == "false")
+                            if (save == "false")
                             {
                                 bindStr = "IsPost=false";
                             }
                             else
                             {
-                                if (tmp == "object")
+                                if (save == "object")
                                 {
                                     bindStr = "GetObjectName='" + Convert.ToString(Request.QueryString["name"] ?? "").Replace("'", "").Trim() + "'";
                                 }
                                 else
                                 {
-                                    if (tmp == "forum")
+                                    if (save == "forum")
                                     {
                                         bindStr = "SaveForumID=" + Convert.ToInt32(Request.QueryString["id"]).ToString();
                                     }
@@ -64,7 +64,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 {
                     rows = Convert.ToInt32(Request.QueryString["num"]);
                 }
-                BindRepeater(rows, pagesize, bindStr);
+                BindRepeater(rows, page, bindStr);
                 bindList();
             }
         }
@@ -78,17 +78,17 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             ddlforum.Items.Add(new ListItem(">>选择版块<<", "0"));
             ddlforum.Value = "0";
         }
-        protected void BindRepeater(int pagesize, int pg, string orderstr)
+        protected void BindRepeater(int pagesize, int pg, string wherefile)
         {
             HelpSql help;
-            int count;
+            int pgcount;
             help = new HelpSql();
-            count = (help.GetCount(orderstr) + pagesize - 1) / pagesize;
-            DataView dv = new DataView(help.BindContent(0, true, pagesize, pg, orderstr).Tables[0]);
-            if (orderstr != "")
+            pgcount = (help.GetCount(wherefile) + pagesize - 1) / pagesize;
+            DataView dv = new DataView(help.BindContent(0, true, pagesize, pg, wherefile).Tables[0]);
+            if (wherefile != "")
             {
 
-                dv.RowFilter = orderstr + " and (OrderID=0 or OrderID=999)";
+                dv.RowFilter = wherefile + " and (OrderID=0 or OrderID=999)";
             }
             else
                 dv.RowFilter = "OrderID=0 or OrderID=999";
@@ -97,7 +97,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             pds.AllowPaging = true;
             pds.PageSize = pagesize;
             pds.CurrentPageIndex = 0;
-            pages.InnerHtml = help.BindPages(pg, 8, count, Request.RawUrl);
+            pages.InnerHtml = help.BindPages(pg, 8, pgcount, Request.RawUrl);
             Repeater1.DataSource = pds;
             Repeater1.DataBind();
         }
