@@ -60,9 +60,8 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                                 foreach (string idc in JoinIds(Request.Form["cbid"].ToString()).Split(','))
                                 {
                                     //--发帖内容--
-                                    string id = idc;
                                     int fid2 = fid;
-                                    DataRow dr = ds.Tables[0].Select("id=" + id)[0];
+                                    DataRow dr = ds.Tables[0].Select("id=" + idc)[0];
 
                                     if (fid2 == 0)
                                     {
@@ -296,7 +295,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             int count = mc.Count;
             int yucount = mc.Count;
             int chongfu = 0;
-            int Experience = 0;//可获经验
+            int collected = 0;
             DateTime dtime = DateTime.Now;
             foreach (Match mh in mc)
             {
@@ -308,8 +307,8 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 {
                     Url = gf.YesUrl(mh.Groups[2].Value, dr["SiteUrl"].ToString());
                 }
-                Experience = ds.Tables[0].Select("GetUrl='" + Url.Replace("'", "''") + "'").Length;
-                if (Experience == 0)//检测URL是否已经采集和保存
+                collected = ds.Tables[0].Select("GetUrl='" + Url.Replace("'", "''") + "'").Length;
+                if (collected == 0)//检测URL是否已经采集和保存
                 {
                     string htmlContent = gf.GetHtmlCode(Url, dr["Enconding"].ToString());
                     if (Convert.ToBoolean(dr["IsContenPage"]))//是否分页
@@ -429,8 +428,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 {
                     foreach (string rStr in dr["ReplaceContent"].ToString().Split(','))
                     {
-                        string fooC = rStr;
-                        string[] regSpl = fooC.Split('=');
+                        string[] regSpl = rStr.Split('=');
                         titStr = titStr.Replace(regSpl[0], regSpl[1]).Replace("\n", "").Replace("\r", "").Replace("\t", "");
                         content = content.Replace(regSpl[0], regSpl[1]);
                     }
@@ -613,7 +611,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                 return;
             }
 
-            string secques = ((ShortUserInfo)Users.GetUserInfo(olinfo.Userid)).Secques;
+            string secques = Users.GetUserInfo(olinfo.Userid).Secques;
             if (!(this.Context.Request.Cookies["dntadmin"] != null && this.Context.Request.Cookies["dntadmin"]["key"] != null && ForumUtils.GetCookiePassword(this.Context.Request.Cookies["dntadmin"]["key"].ToString(), config.Passwordkey) == olinfo.Password + secques + olinfo.Userid.ToString()))
             {
                 //检查是否admin
@@ -636,8 +634,8 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                     if ((action = Request.QueryString["Action"].ToString()) != null)
                         if (action == "GetFile")
                         {
-                            int fid = Convert.ToInt32(Request.Form["ddlObject"]);
-                            StartGetFile(fid);
+                            int id = Convert.ToInt32(Request.Form["ddlObject"]);
+                            StartGetFile(id);
                         }
                         else if (action == "DelObject")
                         {

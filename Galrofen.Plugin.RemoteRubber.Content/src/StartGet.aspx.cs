@@ -27,19 +27,18 @@ namespace Galrofen.Plugin.RemoteRubber.Content
         {
             try
             {
-                string content;
+                string set;
                 if (HttpContext.Current.Request.Form["ddlSave"] != null)
                 {
-                    content = HttpContext.Current.Request.Form["ddlSave"].ToString();
+                    set = HttpContext.Current.Request.Form["ddlSave"].ToString();
 
                     #region 内容格式
 
-                    if (content != null)
+                    if (set != null)
                     {
                         HelpSql hp = new HelpSql();
-                        string host = HttpContext.Current.Request.ServerVariables["Http_Host"].ToString();
 
-                        switch (content)
+                        switch (set)
                         {
 
                             case "1":
@@ -57,17 +56,16 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 
                                 foreach (string fileid in HttpContext.Current.Request.Form["cbid"].ToString().Split(','))
                                 {
-                                    string fileid1 = fileid;
-                                    int tidf = forumid;
-                                    DataRow dr = hp.BindContent(Convert.ToInt32(fileid1), false, 0, 0, "").Tables[0].Rows[0];
-                                    if (tidf == 0)
+                                    int fid = forumid;
+                                    DataRow dr = hp.BindContent(Convert.ToInt32(fileid), false, 0, 0, "").Tables[0].Rows[0];
+                                    if (fid == 0)
                                     {
-                                        tidf = Convert.ToInt32(dr["SaveForumID"]);
-                                        forum = Galrofen.Forum.Forums.GetForumInfo(tidf);
+                                        fid = Convert.ToInt32(dr["SaveForumID"]);
+                                        forum = Galrofen.Forum.Forums.GetForumInfo(fid);
                                     }
                                     //创建主题*************
                                     Galrofen.Entity.TopicInfo topicinfo = new Galrofen.Entity.TopicInfo();
-                                    topicinfo.Fid = tidf;
+                                    topicinfo.Fid = fid;
                                     topicinfo.Iconid = 0;
                                     topicinfo.Title = dr["Title"].ToString();
                                     topicinfo.Typeid = 0;
@@ -93,7 +91,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
                                     tid = Galrofen.Forum.Topics.CreateTopic(topicinfo);
 
                                     Galrofen.Entity.PostInfo postinfo = new Galrofen.Entity.PostInfo();
-                                    postinfo.Fid = tidf;
+                                    postinfo.Fid = fid;
                                     postinfo.Tid = tid;
                                     postinfo.Parentid = 0;
                                     postinfo.Layer = 0;
@@ -167,7 +165,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 
                                             Galrofen.Entity.PostInfo postinfoChild = Galrofen.Forum.Posts.GetPostInfo(tid, pid);
                                             postinfo = new Galrofen.Entity.PostInfo();
-                                            postinfo.Fid = tidf;
+                                            postinfo.Fid = fid;
                                             postinfo.Tid = tid;
                                             postinfo.Parentid = pid;
                                             postinfo.Layer = postinfoChild.Layer + 1;
@@ -371,14 +369,14 @@ namespace Galrofen.Plugin.RemoteRubber.Content
         }
 
         private void GetContent_Sub(string htmlcode, DataRow dr, GetFile gf, int id, Match match, ref int count,
-                                        ref int yucount, ref int chongfu, ref bool isReturn, bool flag, bool isReverse, bool IsReturnWhenRepeate)
+                                        ref int yucount, ref int chongfu, ref bool isReturn, bool iscontenpageB, bool isReverse, bool IsReturnWhenRepeate)
         {
             string url = "";
             DateTime dtime = DateTime.Now;
             yucount--;
             if (dr["GetType"].ToString() == "1")
             {
-                if (flag)
+                if (iscontenpageB)
                 {
                     url = gf.YesUrl(match.Value.Replace("href=", "").Replace("'", "").Replace("\"", ""), dr["SiteUrl"].ToString());
                 }
@@ -816,7 +814,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 
 
             //检查用户是否有权进入
-            Galrofen.Entity.UserGroupInfo admingroupinfo = Galrofen.Forum.AdminUserGroups.AdminGetUserGroupInfo((int)onlineuserinfo.Groupid);
+            Galrofen.Entity.UserGroupInfo admingroupinfo = Galrofen.Forum.AdminUserGroups.AdminGetUserGroupInfo(onlineuserinfo.Groupid);
             if (onlineuserinfo.Userid <= 0 || admingroupinfo.Radminid != 1)
             {
                 Context.Response.Redirect(BaseConfigs.GetForumPath + "admin/syslogin.aspx");
@@ -824,7 +822,7 @@ namespace Galrofen.Plugin.RemoteRubber.Content
             }
 
             //验证COOKIE是否正确
-            string secques = ((ShortUserInfo)Galrofen.Forum.Users.GetUserInfo(onlineuserinfo.Userid)).Secques;
+            string secques = Galrofen.Forum.Users.GetUserInfo(onlineuserinfo.Userid).Secques;
             if (Context.Request.Cookies["dntadmin"] == null || Context.Request.Cookies["dntadmin"]["key"] == null || Galrofen.Forum.ForumUtils.GetCookiePassword(Context.Request.Cookies["dntadmin"]["key"].ToString(), config.Passwordkey) != (onlineuserinfo.Password + secques + onlineuserinfo.Userid.ToString()))
             {
                 Context.Response.Redirect(BaseConfigs.GetForumPath + "admin/syslogin.aspx");
@@ -839,8 +837,6 @@ namespace Galrofen.Plugin.RemoteRubber.Content
 
 
 
-            HelpSql hs = new HelpSql();
-            string host = HttpContext.Current.Request.ServerVariables["Http_Host"].ToString();
             if (HttpContext.Current.Request.QueryString["Action"] != null)
             {
                 string action;
