@@ -7,7 +7,7 @@ using Galrofen.Common;
 
 namespace BllExample
 {
-    // J13: each of the 14 shop classes through BLL -> DAL -> Galrofen.Data factory -> SQLite.
+    // Each of the 14 shop classes through BLL -> DAL -> Galrofen.Data factory -> SQLite.
     // Usage: mono BllExample.exe [database file] (default: shop-example.db beside the program, made anew).
     internal static class Program
     {

@@ -17,7 +17,7 @@ static class Program
         string uploads = arg(2, Path.Combine(Path.GetTempPath(), "mixobjects-uploads"));
         var binding = new BasicHttpBinding { MaxReceivedMessageSize = 1 << 20 };
 
-        // J15 / J16: event-based async calls through the HttpGet and HttpPost clients
+        // Event-based async calls through the HttpGet and HttpPost clients
         var done = new CountdownEvent(10);
         var get = new MixObjectsHttpGetClient(binding, address);
         get.OpenCompleted += (s, e) => { Report("HttpGet Open", e.Error, "opened"); done.Signal(); };
@@ -44,7 +44,7 @@ static class Program
         post.CloseAsync();
         if (!done.Wait(10000)) Console.WriteLine("Not every Completed event came");
 
-        // J17: the SOAP contract through a channel
+        // The SOAP contract through a channel
         var factory = new ChannelFactory<MixObjectsSoap>(binding, address);
         MixObjectsSoap soap = factory.CreateChannel();
         var creinfo = new CredentialInfo { AuthToken = "token", UserID = 1, Password = "", ForumID = 2 };

@@ -20,7 +20,7 @@ namespace Galrofen.Tests
             AbstractDatabase.ConnectionString = ShopDb;
         }
 
-        // J14: before the run the shop schema was deployed and its seed rows generated
+        // Before the run the shop schema was deployed and its seed rows generated
         [TestMethod]
         public void DatabaseSetupDeploysShopSchemaAndSeed()
         {
@@ -36,7 +36,7 @@ namespace Galrofen.Tests
             }
         }
 
-        // J13: add (one / list), get, update (one / list), exists, count, list with where and order, page, delete (one / list)
+        // Add (one / list), get, update (one / list), exists, count, list with where and order, page, delete (one / list)
         [TestMethod]
         public void RoundTripThroughEachBllClass()
         {

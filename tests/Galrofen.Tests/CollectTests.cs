@@ -6,7 +6,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace Galrofen.Tests
 {
-    // Jobs J2-J4 of the content plug-in, run from its pages on the started site against the test site (TestWeb)
+    // Collection by the content plug-in, run from its pages on the started site against the test site (TestWeb)
     [TestClass]
     public class CollectTests
     {
@@ -44,7 +44,7 @@ namespace Galrofen.Tests
             return Convert.ToString(Site.Sql("select group_concat(" + column + ", ';') from (select * from GetContent order by id)"));
         }
 
-        // J2: a type-1 rule through the four steps, then edited (same row); a type-2 rule previews the video RSS
+        // A type-1 rule through the four steps, then edited (same row); a type-2 rule previews the video RSS
         [TestMethod]
         public void GetTopicAddsAndEditsRules()
         {
@@ -94,7 +94,7 @@ namespace Galrofen.Tests
             StringAssert.Contains(preview, "Second film" + Environment.NewLine + "视频ID：" + Environment.NewLine + "502");
         }
 
-        // J2: a save that the database refuses shows its error, not that the rule was added
+        // A save that the database refuses shows its error, not that the rule was added
         [TestMethod]
         public void GetTopicSaveShowsADatabaseError()
         {
@@ -112,7 +112,7 @@ namespace Galrofen.Tests
             Assert.IsFalse(page.Contains("项目添加完成"), page);
         }
 
-        // J3: a list page's links (LinkStart/LinkOver) collected with their images and the script, URL, link and iframe
+        // A list page's links (LinkStart/LinkOver) collected with their images and the script, URL, link and iframe
         // filters; a paged article as an OrderID 999 item with its pages as children; the counts reach the page's
         // script; the next run stops at the link that this one collected first
         [TestMethod]
@@ -133,7 +133,7 @@ namespace Galrofen.Tests
             Assert.AreEqual(4L, Site.Sql("select count(*) from GetContent"));
         }
 
-        // J3: a page range (PagesUrl, IntStart..IntOver) in reverse order, links by href; the next run skips the link
+        // A page range (PagesUrl, IntStart..IntOver) in reverse order, links by href; the next run skips the link
         // collected first before (GetFileFlag) and goes on
         [TestMethod]
         public void PageRangeInReverseByHrefSkipsWhatWasCollected()
@@ -146,7 +146,7 @@ namespace Galrofen.Tests
             Assert.AreEqual(1L, Site.Sql("select count(*) from GetContent where Title='Article3'"));
         }
 
-        // J3: when the first page of a paged article is not stored (here its title markers miss), its other pages
+        // When the first page of a paged article is not stored (here its title markers miss), its other pages
         // are not stored as the pages of an item stored before
         [TestMethod]
         public void PagesOfAnArticleWhoseFirstPageFailsAreNotAttachedToAnother()
@@ -157,7 +157,7 @@ namespace Galrofen.Tests
             Assert.AreEqual(0L, Site.Sql("select count(*) from GetContent where ParentID<>0"));
         }
 
-        // J3: replace (old=new pairs, title too), regex clearing (patterns split by ###) and filter 2 (all tags)
+        // Replace (old=new pairs, title too), regex clearing (patterns split by ###) and filter 2 (all tags)
         [TestMethod]
         public void ReplaceRegexAndTagFilterShapeTheItem()
         {
@@ -167,7 +167,7 @@ namespace Galrofen.Tests
             Assert.AreEqual("Omega new  http://127.0.0.1/ref morevar x=1;ad", Site.Sql("select Content from GetContent where GetUrl like '%a1.html'"));
         }
 
-        // J4: the service started from GetFile.aspx collects with every rule each ObsaliaRubberTime (3 s here) and
+        // The service started from GetFile.aspx collects with every rule each ObsaliaRubberTime (3 s here) and
         // writes ServiceWorkLog.txt; stop ends it
         [TestMethod]
         public void GetFileServiceCollectsUntilStopped()
@@ -195,7 +195,7 @@ namespace Galrofen.Tests
             Assert.AreEqual(length, new FileInfo(log).Length, "the service went on after stop");
         }
 
-        // J4: ObsaliaRubberTime 00:00:00 starts the service at its default interval; a run that fails (here the log
+        // ObsaliaRubberTime 00:00:00 starts the service at its default interval; a run that fails (here the log
         // can't be written) leaves its timer going
         [TestMethod]
         public void ServiceTimerOutlivesAZeroTimeAndAFailedRun()

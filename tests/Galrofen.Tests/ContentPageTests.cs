@@ -6,7 +6,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace Galrofen.Tests
 {
-    // J5-J10: the content plug-in's item and rule pages on the started site, as the admin runs them in a browser
+    // The content plug-in's item and rule pages on the started site, as the admin runs them in a browser
     [TestClass]
     public class ContentPageTests
     {
@@ -47,7 +47,7 @@ namespace Galrofen.Tests
             return reply;
         }
 
-        // J5: first pages and pages (the last partial one too), the filters save=true|false|object|forum, num
+        // First pages and pages (the last partial one too), the filters save=true|false|object|forum, num
         [TestMethod]
         public void InfoContentFiltersAndPagesItems()
         {
@@ -70,7 +70,7 @@ namespace Galrofen.Tests
             Assert.AreEqual("12,10,8,6,4,2", Listed(Site.Get("InfoContent.aspx?save=forum&id=2")));
         }
 
-        // J6: a plain item shows its content, its markup as text; a multi-page one its first page under a heading
+        // A plain item shows its content, its markup as text; a multi-page one its first page under a heading
         [TestMethod]
         public void GetContentShowsOneItem()
         {
@@ -81,7 +81,7 @@ namespace Galrofen.Tests
             Assert.AreEqual("<h2 style='color:red'>拥有多页内容：</h2><br />Body 13", Site.Get("StartGet.aspx?Action=GetContent&id=13", admin: true).Body);
         }
 
-        // J7, ddlSave 1: each ticked item becomes a topic in its forum (ddlforum 0), a multi-page item's pages its replies;
+        // ddlSave 1: each ticked item becomes a topic in its forum (ddlforum 0), a multi-page item's pages its replies;
         // the items then show as posted
         [TestMethod]
         public void ContentSetPostsTickedItemsToTheForum()
@@ -107,7 +107,7 @@ namespace Galrofen.Tests
             Assert.AreEqual("13,12,9,6,3,2", Listed(Site.Get("InfoContent.aspx?save=true")));
         }
 
-        // J7, ddlSave 0 does nothing, 2 deletes the ticked items with their pages, 4 / 3 those older than 30 / 7 days, 5 all
+        // ddlSave 0 does nothing, 2 deletes the ticked items with their pages, 4 / 3 those older than 30 / 7 days, 5 all
         [TestMethod]
         public void ContentSetDeletesItems()
         {
@@ -134,7 +134,6 @@ namespace Galrofen.Tests
             return (long)Site.Sql("select max(id) from GetFile");
         }
 
-        // J8
         [TestMethod]
         public void DelObjectDeletesTheRule()
         {
@@ -145,7 +144,7 @@ namespace Galrofen.Tests
             Assert.AreEqual(1L, Site.Sql("select count(*) from GetFile where id = @p0", other));
         }
 
-        // J9: the clone is a new row holding the same rule in every column
+        // The clone is a new row holding the same rule in every column
         [TestMethod]
         public void GhostObjectClonesTheRule()
         {
@@ -158,7 +157,6 @@ namespace Galrofen.Tests
             Assert.AreEqual(Site.Sql(row, id), Site.Sql(row, clone));
         }
 
-        // J10
         [TestMethod]
         public void UserNameGivesTheUsersId()
         {

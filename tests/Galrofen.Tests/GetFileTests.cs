@@ -4,7 +4,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace Galrofen.Tests
 {
-    // The rules of GetFile that collection (J2, J3) rests on
+    // The rules of GetFile that collection rests on
     [TestClass]
     public class GetFileTests
     {

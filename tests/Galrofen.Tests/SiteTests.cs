@@ -5,7 +5,7 @@ namespace Galrofen.Tests
     [TestClass]
     public class SiteTests
     {
-        // J1: GetFile.aspx lists the rules read from GetFile, ten a page, and offers them all in the rule drop-down
+        // GetFile.aspx lists the rules read from GetFile, ten a page, and offers them all in the rule drop-down
         [TestMethod]
         public void GetFileListsRulesAndPagesThem()
         {
@@ -26,7 +26,6 @@ namespace Galrofen.Tests
             StringAssert.Contains(second.Body, "当前2/2页");
         }
 
-        // J12
         [TestMethod]
         public void InstallSucceedPageOpens()
         {
@@ -35,7 +34,7 @@ namespace Galrofen.Tests
             StringAssert.Contains(reply.Body, "安装成功");
         }
 
-        // J11: without the admin cookie StartGet sends to the login page; with it the admin gets through
+        // Without the admin cookie StartGet sends to the login page; with it the admin gets through
         [TestMethod]
         public void StartGetLetsOnlyTheAdminIn()
         {
